@@ -208,7 +208,7 @@ namespace Tests.Game
             }
 
             var saved = SaveSettings.Load().highScores.OrderByDescending(hs => hs.Score).ToList();
-            Assert.Equal(new[] { "Player One", "****", "A name that is much to" + "o" },
+            Assert.Equal(new[] { "Player One", "****", "A name that is much too" },
                          saved.Select(hs => hs.Name));
             Assert.Equal(new[] { 50, 10, 7 }, saved.Select(hs => hs.Score));
         }

@@ -239,7 +239,7 @@ namespace com.ralvatro.garsatec
                         // Adding a day before going back 13 years lets someone whose thirteenth
                         // birthday is today through; for example on 2020/05/10 the limit is
                         // 2007/05/11, so 2007/05/10 passes.
-                        if (birthdayDate > DateTime.Today.AddDays(1).AddYears(-13))
+                        if (birthdayDate >= DateTime.Today.AddDays(1).AddYears(-13))
                         {
                             dialog.SetTitle("Invalid");
                             dialog.SetMessage("You must be at least 13 years old to sign up for the eClub");
