@@ -65,18 +65,26 @@ namespace Phone
                         else
                             list.PerformItemClick(list.Adapter.GetView(row, null, list), row, row);
                     }
-                    else if (Lookup<View>(target) is View view && view.Enabled)
-                        view.PerformClick();
+                    else if (Lookup<View>(target) is View view)
+                    {
+                        if (view.Enabled)
+                            view.PerformClick();
+                        else
+                            Console.WriteLine(target + " is disabled");
+                    }
                     break;
                 case "type":
                     if (Lookup<TextView>(target) is TextView field)
                         field.Text = text;
                     break;
                 case "date":
-                    var date = DateTime.ParseExact(target, "yyyy/MM/dd", null);
-                    var picker = (DatePickerDialog)dialog;
-                    picker.UpdateDate(date.Year, date.Month - 1, date.Day);
-                    picker.Buttons.First().PerformClick();
+                    if (!(dialog is DatePickerDialog picker) || !DateTime.TryParseExact(target, "yyyy/MM/dd", null, 0, out var date))
+                        Console.WriteLine("date takes yyyy/MM/dd while the date picker is open");
+                    else
+                    {
+                        picker.UpdateDate(date.Year, date.Month - 1, date.Day);
+                        picker.Buttons.First().PerformClick();
+                    }
                     break;
                 case "back":
                     ActivityHost.Back();
