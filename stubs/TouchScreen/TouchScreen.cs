@@ -1,6 +1,5 @@
 // Stand-in for a phone's touch screen: MonoGame's DesktopGL never feeds TouchPanel, so this component
 // turns the left mouse button into one finger (press, move, release).
-using System;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using Microsoft.Xna.Framework;

@@ -3,7 +3,6 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using Android.App;
-using Android.Views;
 using Android.Widget;
 using com.ralvatro.garsatec;
 using Xunit;
