@@ -138,6 +138,7 @@ namespace LeapFrog
         int highScoreDragY;
         int instructionsDragY;
         int oldScoreY;
+        IAsyncResult typedName;
 
         public event EventHandler GameExit;
         #endregion
@@ -157,7 +158,7 @@ namespace LeapFrog
             // rate.
             TargetElapsedTime = TimeSpan.FromTicks(333333);
             graphics.IsFullScreen = true;
-            graphics.SupportedOrientations = DisplayOrientation.LandscapeRight | DisplayOrientation.Portrait;
+            graphics.SupportedOrientations = DisplayOrientation.LandscapeLeft | DisplayOrientation.LandscapeRight;
         }
 
         protected override void Initialize()
@@ -247,6 +248,8 @@ namespace LeapFrog
 
             SpriteScale = Matrix.CreateScale(screenScaleX, screenScaleY, 1);
 
+            if (spriteBatch != null)
+                spriteBatch.Dispose();
             spriteBatch = new SpriteBatch(GraphicsDevice);
 
             backgroundPeanut = Content.Load<Texture2D>("Textures\\backgroundPeanut");
@@ -288,6 +291,8 @@ namespace LeapFrog
             objectEmpty = Content.Load<Texture2D>("Textures\\emptySquare");
             // This is a 1x1 black texel with alpha 75 of 255, about 29 percent, stretched over the
             // screen to dim gameplay behind the pause menu.
+            if (alphaTexture != null)
+                alphaTexture.Dispose();
             alphaTexture = new Texture2D(GraphicsDevice, 1, 1, false, SurfaceFormat.Color);
             alphaTexture.SetData(new[] { new Color(0, 0, 0, 75) });
             textPaused = Content.Load<Texture2D>("Textures\\textPaused");
@@ -383,7 +388,7 @@ namespace LeapFrog
             // timePerPiece reaches 0; past those points spawn gaps and lifetimes go negative.
             timePerPiece -= 250;
             timeBetweenPieces -= 125;
-            allowedPieces += 1;
+            allowedPieces = Math.Min(allowedPieces + 1, 15);
             player.CurrentLevelHits = 0;
             player.CurrentLevelMisses = 0;
             gameBoard = new GameBoard();
@@ -402,6 +407,11 @@ namespace LeapFrog
             if (!isRunning)
                 return;
 
+
+            // A name typed on the keyboard is taken in here, on the game's own thread.
+            var typed = System.Threading.Interlocked.Exchange(ref typedName, null);
+            if (typed != null)
+                GetName(typed);
 
             if (GamePad.GetState(PlayerIndex.One).Buttons.Back ==
                 ButtonState.Pressed)
@@ -647,8 +657,8 @@ namespace LeapFrog
                 if (generatePieceTimer == 0 && currentPieces < allowedPieces)
                 {
                     var generated = false;
-                    // This retries random cells until an empty one is found. It relies on
-                    // allowedPieces staying below the 15 cells, or the loop would never end.
+                    // This retries random cells until an empty one is found. StartNewLevel keeps
+                    // allowedPieces at most the 15 cells, so an empty one is always left here.
                     while (!generated)
                     {
                         var x = rand.Next(0, 5);
@@ -810,10 +820,10 @@ namespace LeapFrog
             }
 
             // These checks are not exclusive, so one tap is tested against every button. The
-            // keyboard callback GetName arrives asynchronously, outside Update.
+            // keyboard's answer arrives asynchronously and is handed to GetName in the next Update.
             if (textSubmitScoreRectangle.ScaledContains((int)pos.X, (int)pos.Y))
             {
-                Guide.BeginShowKeyboardInput(PlayerIndex.One, "Save to Scoreboard", "Please enter your name", player.Name, GetName, "GetName for Input PlayerOne");
+                Guide.BeginShowKeyboardInput(PlayerIndex.One, "Save to Scoreboard", "Please enter your name", player.Name, result => typedName = result, "GetName for Input PlayerOne");
             }
 
             var backButtonRectangle = new Rectangle((int)backButtonPosition.X, (int)backButtonPosition.Y, backButton.Width, backButton.Height);

@@ -205,7 +205,7 @@ namespace LeapFrog
             tmpList.Add("willies"); tmpList.Add("willy"); tmpList.Add("xrated");
             tmpList.Add("xxx");
 
-            BadWords = tmpList;
+            BadWords = tmpList.Select(w => w.TrimEnd()).ToList();
         }
     }
 }

@@ -177,6 +177,18 @@ namespace Tests.Game
                 Assert.Equal(875f, game.Read<float>("timeBetweenPieces"));
                 Assert.Equal(score, game.Player.Score);
                 Assert.Equal(0, game.Player.CurrentLevelHits);
+
+                // The board's 15 cells bound the pieces from level 15 on; from level 18 pieces no
+                // longer expire, so the board fills up and play goes on.
+                for (var level = 3; level <= 18; level++)
+                {
+                    game.EndLevel(40, 1);
+                    game.Tap(600, 420);
+                }
+                Assert.Equal(18, game.Read<int>("currentLevel"));
+                Assert.Equal(15, game.Read<int>("allowedPieces"));
+                game.Frames(20);
+                Assert.Equal(15, game.Pieces().Count);
             }
         }
 

@@ -93,8 +93,7 @@ namespace Tests.Game
             Assert.Equal("****", ProfanityFilter.ReplaceBadWords("TwAt"));
             Assert.Equal("####", ProfanityFilter.ReplaceBadWords("Shit", '#'));
             Assert.Equal("shitake mushroom", ProfanityFilter.ReplaceBadWords("shitake mushroom"));
-            Assert.True(ProfanityFilter.IsBadWord("shitty "));
-            Assert.False(ProfanityFilter.IsBadWord("shitty"));
+            Assert.Equal("******", ProfanityFilter.ReplaceBadWords("Shitty"));
             Assert.False(ProfanityFilter.IsBadWord("   "));
             Assert.False(ProfanityFilter.IsBadWord(null));
         }
