@@ -1,10 +1,13 @@
 // Stand-in for the host side of Android (the system that runs an app's activities): one task's
-// activity stack with Android's lifecycle, the app's manifest and its resources beside its assembly.
+// activity stack with Android's lifecycle, its main thread, the app's manifest and its resources beside its
+// assembly.
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Xml.Linq;
 using Android.Content;
 using Android.Views;
@@ -18,6 +21,7 @@ namespace Android.App
 
         static readonly List<Activity> stack = new List<Activity>();
         static readonly Queue<Action> pending = new Queue<Action>();
+        static readonly MainThread mainThread = new MainThread();
         static int depth;
         static Assembly app;
         static XElement manifest;
@@ -163,6 +167,8 @@ namespace Android.App
         /// </summary>
         internal static void Run(Action action)
         {
+            var caller = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(mainThread);
             depth++;
             try
             {
@@ -171,6 +177,7 @@ namespace Android.App
             finally
             {
                 depth--;
+                SynchronizationContext.SetSynchronizationContext(caller);
             }
             while (depth == 0 && pending.Count > 0)
                 Run(pending.Dequeue());
@@ -180,6 +187,41 @@ namespace Android.App
         {
             pending.Enqueue(action);
             Run(() => { });
+        }
+
+        /// <summary>
+        /// Waits until the app's async calls have ended, running here, as on the app's main thread,
+        /// what they hand back to it meanwhile (an await's continuation).
+        /// </summary>
+        public static void Idle()
+        {
+            while (Volatile.Read(ref mainThread.running) > 0 || mainThread.posted.Count > 0)
+                Run(mainThread.posted.Take());
+        }
+
+        /// <summary>
+        /// The app's main thread as seen from its code: what is posted to it waits for Idle, and the
+        /// async void calls started on it are counted until they end.
+        /// </summary>
+        sealed class MainThread : SynchronizationContext
+        {
+            internal readonly BlockingCollection<Action> posted = new BlockingCollection<Action>();
+            internal int running;
+
+            public override void Post(SendOrPostCallback callback, object state)
+            {
+                posted.Add(() => callback(state));
+            }
+
+            public override void OperationStarted()
+            {
+                Interlocked.Increment(ref running);
+            }
+
+            public override void OperationCompleted()
+            {
+                Interlocked.Decrement(ref running);
+            }
         }
 
         internal static void Launch(Type type)

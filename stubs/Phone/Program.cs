@@ -32,6 +32,7 @@ namespace Phone
             try
             {
                 action();
+                ActivityHost.Idle();
             }
             catch (Exception e)
             {

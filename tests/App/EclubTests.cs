@@ -37,6 +37,7 @@ namespace Tests.App
         static string Send(Device device)
         {
             device.Tap("eclubSubmitButton");
+            ActivityHost.Idle();
             Assert.True(device.View<ImageView>("eclubSubmitButton").Enabled);
             return device.Dialog.Title + ": " + device.Dialog.Message;
         }
@@ -113,8 +114,18 @@ namespace Tests.App
                     device.Press("OK");
                 }
 
+                // A service that takes the call and never answers leaves the screen free, the
+                // button disabled, until the call fails.
+                var stalled = new TcpListener(IPAddress.Loopback, port);
+                stalled.Start();
                 Fill(device, "bob@example.com", "bob@example.com", "Bob", "Lee", "1990/01/02");
-                Assert.StartsWith("Error!: There was an error while signing you up", Send(device));
+                device.Tap("eclubSubmitButton");
+                Assert.Null(ActivityHost.OpenDialog);
+                Assert.False(device.View<ImageView>("eclubSubmitButton").Enabled);
+                stalled.Stop();
+                ActivityHost.Idle();
+                Assert.StartsWith("Error!: There was an error while signing you up", device.Dialog.Title + ": " + device.Dialog.Message);
+                Assert.True(device.View<ImageView>("eclubSubmitButton").Enabled);
                 device.Press("OK");
 
                 ActivityHost.Back();
@@ -142,6 +153,13 @@ namespace Tests.App
                 device.Press("Set");
                 Assert.Equal("2001/02/03", device.View<EditText>("birthday").Text);
                 Assert.Null(ActivityHost.OpenDialog);
+
+                // Leaving for another screen and coming back keeps what was typed.
+                device.Type("email", "ann@example.com");
+                ActivityHost.Start("StoresActivity");
+                ActivityHost.Back();
+                Assert.Equal("ann@example.com", device.View<EditText>("email").Text);
+                Assert.Equal("2001/02/03", device.View<EditText>("birthday").Text);
             }
         }
     }

@@ -45,13 +45,14 @@ namespace com.ralvatro.garsatec
         }
         /// <summary>
         /// Re-reads the stored restaurant on each resume, so picking one on the stores screen takes
-        /// effect on return.
+        /// effect on return; the same restaurant keeps the form and what was typed in it.
         /// </summary>
         protected override void OnResume()
         {
             base.OnResume();
             Android.Util.Log.Debug("FIELDSTONE", "my roadhouse resumed");
-            checkStoreId();
+            if (this.GetSharedPreferences("GarsaTecPreferences", FileCreationMode.Private).GetString("storeId", "false") != storeId)
+                checkStoreId();
         }
         protected override Dialog OnCreateDialog(int id)
         {
@@ -164,7 +165,7 @@ namespace com.ralvatro.garsatec
         /// submission only happens when all pass.
         /// </summary>
         [Export]
-        public void sendForm(View image)
+        public async void sendForm(View image)
         {
             EditText emailView = FindViewById<EditText>(Resource.Id.email);
             EditText confirmEmailView = FindViewById<EditText>(Resource.Id.confirmEmail);
@@ -273,8 +274,9 @@ namespace com.ralvatro.garsatec
 
 
                         GarsaTecMobile.Data.TRH_Proxy.TRH_Proxy proxy = new GarsaTecMobile.Data.TRH_Proxy.TRH_Proxy();
-                        // Runs on the UI thread, so the screen is blocked until the call returns.
-                        bool success = proxy.eClubSubmitted(email, firstName, lastName, birthday, hasKids, storeId, false);
+                        // Runs on a background thread, so the screen stays free until the answer
+                        // comes back here, with the submit button still disabled.
+                        bool success = await System.Threading.Tasks.Task.Run(() => proxy.eClubSubmitted(email, firstName, lastName, birthday, hasKids, storeId, false));
 
                         Android.Util.Log.Debug("FIELDSTONE", "eClubSubmitted Result: " + success);
 
