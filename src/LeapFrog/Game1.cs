@@ -100,7 +100,7 @@ namespace LeapFrog
         GameBoard gameBoard;
         Player player;
 
-        int timeRemaining = 30;
+        int timeRemaining = GameSettings.SecondsPerRound;
         int displayFlyTextsFor = 30;
         int comboCounter;
 
@@ -108,12 +108,12 @@ namespace LeapFrog
         public int[] rowPositionsY = new int[] { 120, 225, 329 };
         Vector2 centeredText;
         Vector2 rightAlignedText;
-        Vector2 timePosition = new Vector2(562f, 50f);
-        Vector2 scoreBoardScorePosition = new Vector2(242f, 212f);
-        Vector2 scoreBoardHitsPosition = new Vector2(398f, 180f);
-        Vector2 scoreBoardMissesPosition = new Vector2(398f, 254f);
-        Vector2 highScoresTitlePosition = new Vector2(400f, 40f);
-        Vector2 backButtonPosition = new Vector2(5f, 5f);
+        Vector2 timePosition = new Vector2(GameSettings.TimePositionX, GameSettings.TimePositionY);
+        Vector2 scoreBoardScorePosition = new Vector2(GameSettings.ScoreboardScoreX, GameSettings.ScoreboardScoreY);
+        Vector2 scoreBoardHitsPosition = new Vector2(GameSettings.ScoreboardHitsX, GameSettings.ScoreboardHitsY);
+        Vector2 scoreBoardMissesPosition = new Vector2(GameSettings.ScoreboardMissesX, GameSettings.ScoreboardMissesY);
+        Vector2 highScoresTitlePosition = new Vector2(GameSettings.HighScoresTitlePositionX, GameSettings.HighScoresTitlePositionY);
+        Vector2 backButtonPosition = new Vector2(GameSettings.BackButtonX, GameSettings.BackButtonY);
 
         Random rand = new Random();
         Queue<FlyText> flyTexts = new Queue<FlyText>();
@@ -223,11 +223,11 @@ namespace LeapFrog
         /// </summary>
         protected override void LoadContent()
         {
-            baseWidth = 800;
-            baseHeight = 480;
+            baseWidth = GameSettings.BaseWidth;
+            baseHeight = GameSettings.BaseHeight;
 
-            xOffset = 200;
-            yOffset = 390;
+            xOffset = GameSettings.GenericOffsetX;
+            yOffset = GameSettings.GenericOffsetY;
 
             var windowWidth = this.GraphicsDevice.Viewport.Width;
             var windowHeight = GraphicsDevice.Viewport.Height;
@@ -256,7 +256,7 @@ namespace LeapFrog
             fullScreenRectangle = new Rectangle(0, 0, baseWidth, baseHeight);
 
             backButton = Content.Load<Texture2D>("Textures\\backButton");
-            backButtonRectangle = new Rectangle(5, 5, backButton.Width, backButton.Height);
+            backButtonRectangle = new Rectangle(GameSettings.BackButtonX, GameSettings.BackButtonY, backButton.Width, backButton.Height);
 
             backgroundTitleScreen = Content.Load<Texture2D>("Textures\\backgroundTitleScreen");
             textNewGame = Content.Load<Texture2D>("Textures\\textNewGame");
@@ -269,11 +269,11 @@ namespace LeapFrog
             textHighScoresRectangle = new Rectangle((centerX - textHighScores.Width / 2) + xOffset, yOffset, textHighScores.Width, textHighScores.Height);
 
             screenHowToPlay = Content.Load<Texture2D>("Textures\\screenHowToPlay1");
-            screenHowToPlayRectangle = new Rectangle(30, 0, screenHowToPlay.Width, screenHowToPlay.Height);
+            screenHowToPlayRectangle = new Rectangle(GameSettings.InstructionsOffsetX, 0, screenHowToPlay.Width, screenHowToPlay.Height);
             screenHowToPlay2 = Content.Load<Texture2D>("Textures\\screenHowToPlay2");
             // The second instructions page starts directly below the first. Both rectangles are
             // moved together while scrolling so that this gap stays closed.
-            screenHowToPlayRectangle2 = new Rectangle(30, screenHowToPlay.Height, 
+            screenHowToPlayRectangle2 = new Rectangle(GameSettings.InstructionsOffsetX, screenHowToPlay.Height, 
                                                       screenHowToPlay2.Width, 
                                                       screenHowToPlay2.Height);
             // This is the combined height of both pages. It sets how far the instructions may
@@ -332,7 +332,7 @@ namespace LeapFrog
             
             currentLevel = 1;
             displayFlyTextsFor = 30;
-            timeRemaining = 30;
+            timeRemaining = GameSettings.SecondsPerRound;
 
             // These are the level 1 values in milliseconds. Each new level takes 250 off the piece
             // lifetime and 125 off the spawn gap.
@@ -368,7 +368,7 @@ namespace LeapFrog
             var accuracy = player.CurrentLevelHits > 0 ?
                 player.CurrentLevelHits / (float)(player.CurrentLevelHits + player.CurrentLevelMisses) : -1;
 
-            if ((accuracy * 100) >= 80)
+            if ((accuracy * 100) >= GameSettings.NewLevelThreshold)
                 gameState = GameStates.NewLevelScoreboard;
             else
                 gameState = GameStates.Scoreboard;
@@ -382,7 +382,7 @@ namespace LeapFrog
         {
             currentLevel++;
             displayFlyTextsFor = Math.Max(10, 34 - (4 * currentLevel));
-            timeRemaining = 30;
+            timeRemaining = GameSettings.SecondsPerRound;
             currentPieces = 0;
             // There is no floor here. At level 9 timeBetweenPieces reaches 0 and at level 17
             // timePerPiece reaches 0; past those points spawn gaps and lifetimes go negative.
@@ -661,8 +661,8 @@ namespace LeapFrog
                     // allowedPieces at most the 15 cells, so an empty one is always left here.
                     while (!generated)
                     {
-                        var x = rand.Next(0, 5);
-                        var y = rand.Next(0, 3);
+                        var x = rand.Next(0, GameSettings.GameBoardWidth);
+                        var y = rand.Next(0, GameSettings.GameBoardHeight);
 
                         var currentSquare = gameBoard.GetSquare(x, y);
 
@@ -676,9 +676,9 @@ namespace LeapFrog
                     }
                 }
 
-                for (var x = 0; x < 5; x++)
+                for (var x = 0; x < GameSettings.GameBoardWidth; x++)
                 {
-                    for (var y = 0; y < 3; y++)
+                    for (var y = 0; y < GameSettings.GameBoardHeight; y++)
                     {
                         GamePiece current = gameBoard.GetGamePiece(x, y);
                         // A piece counts down its own lifetime. When an expired bucket or cactus
@@ -946,17 +946,17 @@ namespace LeapFrog
                 gameState = GameStates.GameplayPaused;
                 MediaPlayer.Stop();
             }
-            for (var x = 0; x < 5; x++)
+            for (var x = 0; x < GameSettings.GameBoardWidth; x++)
             {
-                for (var y = 0; y < 3; y++)
+                for (var y = 0; y < GameSettings.GameBoardHeight; y++)
                 {
                     // "row" holds the x position and "col" the y position. Cells are 90x83 in base
                     // units, 135 apart horizontally starting at 85, on the three y rows in
                     // rowPositionsY.
-                    int row = 85 + x * 135;
+                    int row = GameSettings.GameBoardLeftBoundsX + x * pieceOffsetX;
                     int col = rowPositionsY[y];
 
-                    var touchRect = new Rectangle(row, col, 90, 83);
+                    var touchRect = new Rectangle(row, col, GameSettings.PieceWidth, GameSettings.PieceHeight);
                     if (touchRect.ScaledContains((int)pos.X, (int)pos.Y))
                     {
                         GamePiece current = gameBoard.GetGamePiece(x, y);
@@ -992,10 +992,10 @@ namespace LeapFrog
                         }
                         // Every fifth hit in a row gives a 10-point bonus and resets the combo.
                         // Empty taps neither raise nor reset it.
-                        if (comboCounter == 5)
+                        if (comboCounter == GameSettings.ComboThreshold)
                         {
-                            player.Score += 10;
-                            var scoreText = "BONUS +" + 10;
+                            player.Score += GameSettings.ComboScore;
+                            var scoreText = "BONUS +" + GameSettings.ComboScore;
                             flyTexts.Enqueue(new FlyText((int)pos.X, (int)pos.Y + 30, scoreText, GameSettings.BonusColor, displayFlyTextsFor, touchScaleX, touchScaleY));
                             comboCounter = 0;
                         }
@@ -1055,18 +1055,18 @@ namespace LeapFrog
 
                 // high scores title
                 centeredText = fontRegulators36.MeasureString("high scores") / 2;
-                var dragY = 52;
+                var dragY = GameSettings.HighScoresTitleOffsetY;
                 dragY += highScoreDragY;
 
                 highScoresTitlePosition = new Vector2(highScoresTitlePosition.X, dragY);
                 spriteBatch.DrawString(fontRegulators36, "high scores", highScoresTitlePosition, textColor,
                                        0f, centeredText, 1.5f, SpriteEffects.None, 0f);
 
-                dragY = 100;
+                dragY = GameSettings.HighScoresScoreOffsetY;
                 dragY += highScoreDragY;
                 // divider line
                 spriteBatch.Draw(orangeHorizontalDivider,
-                                 new Rectangle(baseWidth/2 - orangeHorizontalDivider.Width/2 + 30,
+                                 new Rectangle(baseWidth/2 - orangeHorizontalDivider.Width/2 + GameSettings.HighScoresOffsetX,
                                                dragY,
                                                orangeHorizontalDivider.Width,
                                                orangeHorizontalDivider.Height), Color.White);
@@ -1076,25 +1076,25 @@ namespace LeapFrog
                 {
                     var name = hs.Name;
 
-                    dragY = dragY + 30;
+                    dragY = dragY + GameSettings.HighScoresEntryTopPad;
 
                     // Y is zeroed so the origin is the right edge at the top, which right-aligns
                     // each score at x = 170.
                     rightAlignedText = fontCopse.MeasureString(hs.Score.ToString());
                     rightAlignedText.Y = 0;
                     spriteBatch.DrawString(fontCopse, hs.Score.ToString(), 
-                                           new Vector2(170, dragY), 
+                                           new Vector2(GameSettings.HighScoresScoreOffsetX, dragY), 
                                            Color.White, 0f, rightAlignedText, 1.2f,
                                            SpriteEffects.None, 0f);
                     spriteBatch.DrawString(fontCopse, name, 
-                                           new Vector2(270, dragY), 
+                                           new Vector2(GameSettings.HighScoresNameOffsetX, dragY), 
                                            Color.White, 0f, Vector2.Zero, 1.2f,
                                            SpriteEffects.None, 0f);
 
-                    dragY = dragY + 92;
+                    dragY = dragY + GameSettings.HighScoresEntryBtmPad;
 
                     spriteBatch.Draw(orangeHorizontalDivider,
-                                new Rectangle(baseWidth / 2 - orangeHorizontalDivider.Width / 2 + 30,
+                                new Rectangle(baseWidth / 2 - orangeHorizontalDivider.Width / 2 + GameSettings.HighScoresOffsetX,
                                               dragY,
                                               orangeHorizontalDivider.Width,
                                               orangeHorizontalDivider.Height), Color.White);
@@ -1106,7 +1106,7 @@ namespace LeapFrog
 
                 oldScoreY = dragY;
 
-                backButtonPosition = new Vector2(5, 5);
+                backButtonPosition = new Vector2(GameSettings.BackButtonX, GameSettings.BackButtonY);
                 spriteBatch.Draw(backButton, backButtonRectangle, Color.White);
 
                 spriteBatch.End();
@@ -1119,7 +1119,7 @@ namespace LeapFrog
                 spriteBatch.Draw(textSubmitScore, textSubmitScoreRectangle, Color.White);
                 spriteBatch.Draw(textNewGame, textNewGameScoreboardRectangle, Color.White);
 
-                backButtonPosition = new Vector2(5, 5);
+                backButtonPosition = new Vector2(GameSettings.BackButtonX, GameSettings.BackButtonY);
                 spriteBatch.Draw(backButton, backButtonRectangle, Color.White);
 
                 centeredText = fontSmokum.MeasureString(player.Score.ToString()) / 2;
@@ -1162,27 +1162,27 @@ namespace LeapFrog
 
                 spriteBatch.Draw(backgroundGameplay, fullScreenRectangle, Color.White);
 
-                for (var x = 0; x < 5; x++)
+                for (var x = 0; x < GameSettings.GameBoardWidth; x++)
                 {
-                    for (var y = 0; y < 3; y++)
+                    for (var y = 0; y < GameSettings.GameBoardHeight; y++)
                     {
                         // create board square locations
-                        int row = 85 + x * pieceOffsetX;
+                        int row = GameSettings.GameBoardLeftBoundsX + x * pieceOffsetX;
                         int col = rowPositionsY[y];
 
                         switch (gameBoard.GetSquare(x, y))
                         {
                             case "Bucket":
-                                spriteBatch.Draw(objectBucket, new Rectangle(row, col, 90, 83), Color.White);
+                                spriteBatch.Draw(objectBucket, new Rectangle(row, col, GameSettings.PieceWidth, GameSettings.PieceHeight), Color.White);
                                 break;
                             case "Cactus":
-                                spriteBatch.Draw(objectCactus, new Rectangle(row, col, 90, 83), Color.White);
+                                spriteBatch.Draw(objectCactus, new Rectangle(row, col, GameSettings.PieceWidth, GameSettings.PieceHeight), Color.White);
                                 break;
                             case "Armadillo":
-                                spriteBatch.Draw(objectArmadillo, new Rectangle(row, col, 90, 83), Color.White);
+                                spriteBatch.Draw(objectArmadillo, new Rectangle(row, col, GameSettings.PieceWidth, GameSettings.PieceHeight), Color.White);
                                 break;
                             case "Empty":
-                                spriteBatch.Draw(objectEmpty, new Rectangle(row, col, 90, 83), Color.White);
+                                spriteBatch.Draw(objectEmpty, new Rectangle(row, col, GameSettings.PieceWidth, GameSettings.PieceHeight), Color.White);
                                 break;
                         }
                     }

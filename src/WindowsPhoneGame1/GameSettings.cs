@@ -47,7 +47,7 @@ namespace WindowsPhoneGame1
         /// </summary>
         public const int SecondsPerRound = 30;
         /// <summary>
-        /// The number of points that counts as the threshold for a new level.
+        /// The accuracy, in percent of hits, that counts as the threshold for a new level.
         /// </summary>
         public const int NewLevelThreshold = 80;
 
