@@ -235,11 +235,11 @@ namespace LeapFrog
             var centerX = baseWidth / 2;
             var centerY = baseHeight / 2;
 
-            screenScaleX = (float)windowWidth / (float)baseWidth;
-            screenScaleY = (float)windowHeight / (float)baseHeight;
+            screenScaleX = (float)windowWidth / baseWidth;
+            screenScaleY = (float)windowHeight / baseHeight;
 
-            touchScaleX = (float)baseWidth / (float)windowWidth;
-            touchScaleY = (float)baseHeight / (float)windowHeight;
+            touchScaleX = (float)baseWidth / windowWidth;
+            touchScaleY = (float)baseHeight / windowHeight;
 
             // The ScaledContains extension reads these static scales to test raw touch positions
             // against base-unit rectangles, so they must be set before any touch handler runs.
