@@ -80,7 +80,7 @@ namespace LeapFrog
         #endregion
 
         #region Fonts
-        SpriteFont fontRegulators36;
+        SpriteFont fontRegulators33;
         SpriteFont fontCopse;
         SpriteFont fontSmokum;
         #endregion
@@ -305,7 +305,7 @@ namespace LeapFrog
             textSubmitScoreRectangle = new Rectangle((centerX - textSubmitScore.Width / 2) + xOffset, yOffset, textSubmitScore.Width, textSubmitScore.Height);
             textNewGameScoreboardRectangle = new Rectangle((centerX - textNewGame.Width / 2) - xOffset, yOffset, textNewGame.Width, textNewGame.Height);
 
-            fontRegulators36 = Content.Load<SpriteFont>("Fonts\\Regulators33");
+            fontRegulators33 = Content.Load<SpriteFont>("Fonts\\Regulators33");
             fontCopse = Content.Load<SpriteFont>("Fonts\\Copse");
             fontSmokum = Content.Load<SpriteFont>("Fonts\\Smokum");
 
@@ -950,13 +950,12 @@ namespace LeapFrog
             {
                 for (var y = 0; y < GameSettings.GameBoardHeight; y++)
                 {
-                    // "row" holds the x position and "col" the y position. Cells are 90x83 in base
-                    // units, 135 apart horizontally starting at 85, on the three y rows in
-                    // rowPositionsY.
-                    int row = GameSettings.GameBoardLeftBoundsX + x * pieceOffsetX;
-                    int col = rowPositionsY[y];
+                    // Cells are 90x83 in base units, 135 apart horizontally starting at 85, on the
+                    // three y rows in rowPositionsY.
+                    int squareX = GameSettings.GameBoardLeftBoundsX + x * pieceOffsetX;
+                    int squareY = rowPositionsY[y];
 
-                    var touchRect = new Rectangle(row, col, GameSettings.PieceWidth, GameSettings.PieceHeight);
+                    var touchRect = new Rectangle(squareX, squareY, GameSettings.PieceWidth, GameSettings.PieceHeight);
                     if (touchRect.ScaledContains((int)pos.X, (int)pos.Y))
                     {
                         GamePiece current = gameBoard.GetGamePiece(x, y);
@@ -1054,12 +1053,12 @@ namespace LeapFrog
                 spriteBatch.Draw(backgroundPeanut, fullScreenRectangle, Color.White);
 
                 // high scores title
-                centeredText = fontRegulators36.MeasureString("high scores") / 2;
+                centeredText = fontRegulators33.MeasureString("high scores") / 2;
                 var dragY = GameSettings.HighScoresTitleOffsetY;
                 dragY += highScoreDragY;
 
                 highScoresTitlePosition = new Vector2(highScoresTitlePosition.X, dragY);
-                spriteBatch.DrawString(fontRegulators36, "high scores", highScoresTitlePosition, textColor,
+                spriteBatch.DrawString(fontRegulators33, "high scores", highScoresTitlePosition, textColor,
                                        0f, centeredText, 1.5f, SpriteEffects.None, 0f);
 
                 dragY = GameSettings.HighScoresScoreOffsetY;
@@ -1167,22 +1166,22 @@ namespace LeapFrog
                     for (var y = 0; y < GameSettings.GameBoardHeight; y++)
                     {
                         // create board square locations
-                        int row = GameSettings.GameBoardLeftBoundsX + x * pieceOffsetX;
-                        int col = rowPositionsY[y];
+                        int squareX = GameSettings.GameBoardLeftBoundsX + x * pieceOffsetX;
+                        int squareY = rowPositionsY[y];
 
                         switch (gameBoard.GetSquare(x, y))
                         {
                             case "Bucket":
-                                spriteBatch.Draw(objectBucket, new Rectangle(row, col, GameSettings.PieceWidth, GameSettings.PieceHeight), Color.White);
+                                spriteBatch.Draw(objectBucket, new Rectangle(squareX, squareY, GameSettings.PieceWidth, GameSettings.PieceHeight), Color.White);
                                 break;
                             case "Cactus":
-                                spriteBatch.Draw(objectCactus, new Rectangle(row, col, GameSettings.PieceWidth, GameSettings.PieceHeight), Color.White);
+                                spriteBatch.Draw(objectCactus, new Rectangle(squareX, squareY, GameSettings.PieceWidth, GameSettings.PieceHeight), Color.White);
                                 break;
                             case "Armadillo":
-                                spriteBatch.Draw(objectArmadillo, new Rectangle(row, col, GameSettings.PieceWidth, GameSettings.PieceHeight), Color.White);
+                                spriteBatch.Draw(objectArmadillo, new Rectangle(squareX, squareY, GameSettings.PieceWidth, GameSettings.PieceHeight), Color.White);
                                 break;
                             case "Empty":
-                                spriteBatch.Draw(objectEmpty, new Rectangle(row, col, GameSettings.PieceWidth, GameSettings.PieceHeight), Color.White);
+                                spriteBatch.Draw(objectEmpty, new Rectangle(squareX, squareY, GameSettings.PieceWidth, GameSettings.PieceHeight), Color.White);
                                 break;
                         }
                     }
